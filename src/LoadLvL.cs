@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class LoadLvL : MonoBehaviour
+{	
+	public GameObject Syka;
+	
+	public virtual void Dick()
+	{
+Syka.SetActiveRecursively(true); 	
+	}
+}
