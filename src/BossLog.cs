@@ -18,4 +18,11 @@ public partial class BossLog : MonoBehaviour
 		if (Health <= 0)
 			Dead();
 }
+	/// <summary>
+	/// The enemy dies as EnemyLogic does: its object is destroyed.
+	/// </summary>
+	public virtual void Dead ()
+	{
+		GameObject.Destroy(gameObject);
+	}
 }

@@ -92,6 +92,20 @@ public void  chase ()
 
 
 /// <summary>
+/// Hits the target at most once per attackRepeatTime seconds: attackTime holds the time of the
+/// next allowed attack. The player loses TheDammage health and Kar mana.
+/// </summary>
+public void attack ()
+{
+	if (Time.time >= attackTime)
+	{
+		Target.SendMessage("ApplyDammage", TheDammage);
+		Target.SendMessage("Datik", Kar);
+		attackTime = Time.time + attackRepeatTime;
+	}
+}
+
+/// <summary>
 /// Each call stacks: one hit gives chaseRange 15 to 45, lookAtDistance 25 to 65 and moveSpeed 5 to
 /// 7.
 /// </summary>

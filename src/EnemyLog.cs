@@ -22,4 +22,12 @@ public partial class EnemyLog : MonoBehaviour
 			Dead();
 		}
 	}
+
+	/// <summary>
+	/// The enemy dies as EnemyLogic does: its object is destroyed.
+	/// </summary>
+	public virtual void Dead()
+	{
+		GameObject.Destroy(gameObject);
+	}
 }

@@ -14,4 +14,11 @@ public partial class EnemyLog1 : MonoBehaviour
 		if (Health <= 0)
 			Dead();
 }
+	/// <summary>
+	/// The enemy dies as EnemyLogic does: its object is destroyed.
+	/// </summary>
+	public virtual void Dead ()
+	{
+		GameObject.Destroy(gameObject);
+	}
 }

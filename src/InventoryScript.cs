@@ -159,6 +159,25 @@ public class BagSlot
 }
 
 /// <summary>
+/// Class for the settings of one inventory manager window
+/// </summary>
+[System.Serializable]
+public class WindowDetails
+{
+	//title of the window
+	public string title;
+	
+	//the window area rectangle
+	public Rect windowRect;
+	
+	//the title area rectangle inside the window
+	public Rect titleRect;
+	
+	//background image, drawn instead of a box if set
+	public Texture2D backgroundImage;
+}
+
+/// <summary>
 /// Class for storing drag and drop data
 /// </summary>
 [System.Serializable]

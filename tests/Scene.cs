@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The tests share the engine stand-in's static state, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Base of every test: an empty scene before it, no exception logged by the game after it, and the
+/// few steps that set a scene up the way a scene file would.
+/// </summary>
+public abstract class Scene : IDisposable
+{
+	protected Scene()
+	{
+		Host.Clear();
+		RespawnMenuV2.playerIsDead = false;
+	}
+
+	public void Dispose()
+	{
+		Assert.DoesNotContain(Host.Logs, l => l.Contains("Exception"));
+	}
+
+	protected static T Add<T>(string name = "Object", string tag = "Untagged") where T : Component
+	{
+		return new GameObject(name) { tag = tag }.AddComponent<T>();
+	}
+
+	// Gives every GameObject field that the inspector left empty an object of the field's name.
+	protected static T Fill<T>(T component) where T : Component
+	{
+		foreach (FieldInfo f in typeof(T).GetFields().Where(f => f.FieldType == typeof(GameObject) && f.GetValue(component) == null))
+			f.SetValue(component, new GameObject(f.Name));
+		return component;
+	}
+
+	protected static void Tap(KeyCode key)
+	{
+		Host.Press(key);
+		Host.Frame();
+		Host.Release(key);
+		Host.Frame();
+	}
+
+	protected static void Click(float x, float y, int button = 0)
+	{
+		Host.Mouse(EventType.MouseDown, button, x, y);
+		Host.Frame();
+		Host.Mouse(EventType.MouseUp, button, x, y);
+		Host.Frame();
+	}
+
+	protected static bool Shows(string text)
+	{
+		return Host.Drawn.Any(d => d.text == text);
+	}
+
+	protected static T Get<T>(object target, string field)
+	{
+		for (Type t = target.GetType(); ; t = t.BaseType) {
+			FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (f != null) return (T)f.GetValue(target);
+		}
+	}
+}
