@@ -24,9 +24,15 @@ public abstract class Scene : IDisposable
 		Assert.DoesNotContain(Host.Logs, l => l.Contains("Exception"));
 	}
 
-	protected static T Add<T>(string name = "Object", string tag = "Untagged") where T : Component
+	// The setup sets the inspector's values before Awake, as a scene file does.
+	protected static T Add<T>(string name = "Object", string tag = "Untagged", Action<T> setup = null) where T : Component
 	{
-		return new GameObject(name) { tag = tag }.AddComponent<T>();
+		GameObject o = new GameObject(name) { tag = tag };
+		o.SetActive(false);
+		T component = o.AddComponent<T>();
+		if (setup != null) setup(component);
+		o.SetActive(true);
+		return component;
 	}
 
 	// Gives every GameObject field that the inspector left empty an object of the field's name.
