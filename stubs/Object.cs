@@ -103,13 +103,15 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
-            bool received = false;
-            foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList()) received |= Host.Call(b, methodName, value);
-            if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            if (!Receive(methodName, value) && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
         public void BroadcastMessage(string methodName)
         {
-            foreach (GameObject o in Family().ToList()) o.SendMessage(methodName);
+            if (!Family().ToList().Aggregate(false, (received, o) => o.Receive(methodName, null) | received)) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+        }
+        bool Receive(string methodName, object value)
+        {
+            return components.OfType<MonoBehaviour>().ToList().Aggregate(false, (received, b) => Host.Call(b, methodName, value) | received);
         }
     }
 
@@ -158,9 +160,9 @@ namespace UnityEngine
         {
             get { return parentTransform; }
             set {
-                if (parentTransform != null) parentTransform.children.Remove(this);
+                if ((object)parentTransform != null) parentTransform.children.Remove(this);
                 parentTransform = value;
-                if (value != null) value.children.Add(this);
+                if ((object)value != null) value.children.Add(this);
             }
         }
     }

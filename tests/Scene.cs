@@ -59,6 +59,11 @@ public abstract class Scene : IDisposable
 		Host.Frame();
 	}
 
+	protected static void Active(bool expected, params GameObject[] objects)
+	{
+		foreach (GameObject o in objects) Assert.True(o.activeSelf == expected, o.name + " should be " + (expected ? "shown" : "hidden"));
+	}
+
 	protected static bool Shows(string text)
 	{
 		return Host.Drawn.Any(d => d.text == text);
