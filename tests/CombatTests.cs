@@ -74,7 +74,7 @@ public class CombatTests : Scene
 		EnemyLogic scarecrow = Fill(Add<EnemyLogic>("Scarecrow"));
 		TriggerDeath exit = scarecrow.Exit.AddComponent<TriggerDeath>();
 		exit.enabled = false;
-		scarecrow.Sarai.SetActive(false);
+		scarecrow.Chychel.SetActive(true);
 		scarecrow.SendMessage("ApplyDammage", 60);
 		scarecrow.SendMessage("ApplyDammage", 40);
 		Assert.False(exit.enabled);
@@ -185,7 +185,7 @@ public class CombatTests : Scene
 		Assert.Equal(80, HPNew.curMana);
 		Assert.Equal(80, player.Health);
 		Assert.False(pickup);
-		Heal all = Fill(Add<Heal>());
+		Heal all = Fill(Add<Heal>(), true);
 		all.SendMessage("Bastard");
 		Active(false, all.Hilka1, all.Hilka2, all.Hilka3, all.Hilka4, all.Hilka5, all.Hilka6, all.Hilka7);
 	}

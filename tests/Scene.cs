@@ -35,11 +35,15 @@ public abstract class Scene : IDisposable
 		return component;
 	}
 
-	// Gives every GameObject field that the inspector left empty an object of the field's name.
-	protected static T Fill<T>(T component) where T : Component
+	// Gives every GameObject field that the inspector left empty an object of the field's name,
+	// hidden unless asked, as panels start.
+	protected static T Fill<T>(T component, bool active = false) where T : Component
 	{
-		foreach (FieldInfo f in typeof(T).GetFields().Where(f => f.FieldType == typeof(GameObject) && f.GetValue(component) == null))
-			f.SetValue(component, new GameObject(f.Name));
+		foreach (FieldInfo f in typeof(T).GetFields().Where(f => f.FieldType == typeof(GameObject) && f.GetValue(component) == null)) {
+			GameObject o = new GameObject(f.Name);
+			o.SetActive(active);
+			f.SetValue(component, o);
+		}
 		return component;
 	}
 
