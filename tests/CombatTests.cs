@@ -130,6 +130,7 @@ public class CombatTests : Scene
 		Host.Frame();
 		Assert.True(demon.animation.IsPlaying("Take 0010"));
 		Assert.True(demon.transform.position.x > 0);
+		Assert.Equal(100, player.Health);
 		demon.Target.position = demon.transform.position + new Vector3(1, 0, 0);
 		Host.Frame();
 		Assert.Equal(95, player.Health);

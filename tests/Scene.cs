@@ -55,12 +55,13 @@ public abstract class Scene : IDisposable
 		Host.Frame();
 	}
 
+	// A press and a release, then a frame that shows what the click changed.
 	protected static void Click(float x, float y, int button = 0)
 	{
 		Host.Mouse(EventType.MouseDown, button, x, y);
 		Host.Frame();
 		Host.Mouse(EventType.MouseUp, button, x, y);
-		Host.Frame();
+		Host.Frames(2);
 	}
 
 	protected static void Active(bool expected, params GameObject[] objects)
