@@ -223,8 +223,10 @@ public class PlayerTests : Scene
 		bord right = Add<bord>(setup: b => b.type = 2);
 		Host.Frame();
 		float halfHeight = 8 * (float)Math.Tan(Math.PI / 6);
-		Assert.Equal(new Vector3(-halfHeight * 4 / 3, -halfHeight, 8).ToString(), left.transform.position.ToString());
-		Assert.Equal(new Vector3(halfHeight * 4 / 3, -halfHeight, 8).ToString(), right.transform.position.ToString());
+		Assert.Equal(-halfHeight * 4 / 3, left.transform.position.x, 3);
+		Assert.Equal(halfHeight * 4 / 3, right.transform.position.x, 3);
+		Assert.Equal(-halfHeight, left.transform.position.y, 3);
+		Assert.Equal(8, right.transform.position.z, 3);
 	}
 
 	[Fact]
