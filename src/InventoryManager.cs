@@ -263,7 +263,7 @@ public class InventoryManager : MonoBehaviour
                 
                     GUI.DrawTexture (currentItemRect, currentItem.itemIcon);
                 
-                    if(!openApprovalWindow && currentEvent.isMouse && currentItemRect.Contains (currentEvent.mousePosition))
+                    if(!openApprovalWindow && currentItemRect.Contains (currentEvent.mousePosition))
                     { 
                         SetToolTip (currentItem);
                         
@@ -610,7 +610,7 @@ public class InventoryManager : MonoBehaviour
             
                 GUI.DrawTexture (currentEquippedRect, equipped[i].itemIcon);
                 
-                if(!openApprovalWindow && currentEvent.isMouse && currentEquippedRect.Contains (currentEvent.mousePosition))
+                if(!openApprovalWindow && currentEquippedRect.Contains (currentEvent.mousePosition))
                 { 
                     SetToolTip (currentEquippedItem); 
                         

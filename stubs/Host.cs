@@ -21,7 +21,7 @@ namespace UnityEngine
         static Vector2 mouse;
         static int frame;
 
-        // The scene's objects; builders for Application.LoadLevel; what GUI drew in the last frame; the log.
+        // The scene's objects; builders for Application.LoadLevel; what the last frame's repaint drew; the log.
         public static IEnumerable<GameObject> Objects { get { return objects; } }
         public static readonly Dictionary<int, Action> Scenes = new Dictionary<int, Action>();
         public static readonly List<Drawing> Drawn = new List<Drawing>();
@@ -30,9 +30,11 @@ namespace UnityEngine
         public static void Press(KeyCode key) { held.Add(key); down.Add(key); }
         public static void Release(KeyCode key) { held.Remove(key); up.Add(key); }
         public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
+        // A MouseMove only moves the pointer: a game gets no OnGUI pass for it.
         public static void Mouse(EventType type, int button, float x, float y, Vector2 delta = default(Vector2))
         {
-            mouseEvents.Add(new Event { type = type, button = button, mousePosition = new Vector2(x, y), delta = delta });
+            mouse = new Vector2(x, y);
+            if (type != EventType.MouseMove) mouseEvents.Add(new Event { type = type, button = button, mousePosition = mouse, delta = delta });
         }
 
         public static void Frames(int count) { for (int i = 0; i < count; i++) Frame(); }
@@ -48,10 +50,9 @@ namespace UnityEngine
                 if (r.owner.destroyed || !r.owner.gameObject.activeInHierarchy) routines.Remove(r);
                 else if (frame > r.frame && Time.time >= r.wakeAt) { routines.Remove(r); Resume(r); }
             foreach (Animation a in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Animation>()).ToList()) a.Advance(Step);
-            Drawn.Clear();
-            if (mouseEvents.Count > 0) mouse = mouseEvents.Last().mousePosition;
             foreach (Event e in mouseEvents.Concat(new[] { new Event { type = EventType.Repaint, mousePosition = mouse } }).ToList()) {
                 Event.current = e;
+                Drawn.Clear();
                 GUI.Reset();
                 Run("OnGUI", true);
             }

@@ -393,15 +393,22 @@ public class InventoryTests : Scene
 	}
 
 	[Fact]
-	public void HoveringAnItemOrABagShowsItsFigures()
+	public void HoveringAnItemAWornItemOrABagShowsItsFigures()
 	{
-		Give("Sword");
+		Give("Sword", "Shirt");
 		Tap(KeyCode.I);
-		Host.Mouse(EventType.MouseMove, 0, InventorySlot(0).x, InventorySlot(0).y);
+		Click(InventorySlot(1), 1);
+		Assert.Equal("Tip", Shown(InventorySlot(0))[0]);
+		Assert.Equal("Sword\n4/9/2", Shown(InventorySlot(0))[1]);
+		Assert.Equal("Shirt\n5/1/3", Shown(EquipmentSlot(1))[1]);
+		Assert.Equal("Small Bag\n4 slots", Shown(BagSlot(0))[1]);
+	}
+
+	// Rests the pointer there and reads the tooltip window's title and text from the repaint.
+	static string[] Shown(Vector2 at)
+	{
+		Host.Mouse(EventType.MouseMove, 0, at.x, at.y);
 		Host.Frame();
-		Assert.True(Shows("Tip") && Shows("Sword\n4/9/2"));
-		Host.Mouse(EventType.MouseMove, 0, BagSlot(0).x, BagSlot(0).y);
-		Host.Frame();
-		Assert.True(Shows("Small Bag\n4 slots"));
+		return Host.Drawn.Where(d => d.rect.x >= 750 && d.text != null).Select(d => d.text).ToArray();
 	}
 }
