@@ -38,6 +38,9 @@ public virtual void OnGUI(){
 }
 
 public virtual void Update(){
+	percentOfHp = curHp/maxHp;
+	// The full HP bar is 100 px wide, centred from Screen.width/2-50. For example, 270/300 HP gives 90 px.
+	hpBarLength = percentOfHp*100;
 	percentOfMana = curMana/maxMana;
 	// The full mana bar is 330 px wide. For example, 50/100 mana gives 165 px.
 	manaBarLength = percentOfMana*330;

@@ -94,13 +94,15 @@ public class PlayerTests : Scene
 	{
 		HPNew.curHp = 300;
 		HPNew.curMana = 50;
-		HPNew bars = Add<HPNew>(setup: h => h.ManaBarTexture = new Texture2D(1, 1) { name = "mana" });
+		HPNew bars = Add<HPNew>(setup: h => { h.ManaBarTexture = new Texture2D(1, 1) { name = "mana" }; h.HpBarTexture = new Texture2D(1, 1) { name = "hp" }; });
 		Host.Frame();
 		Assert.Equal(100, HPNew.curMana);
 		Assert.Equal(330, Host.Drawn.Find(d => d.text == "mana").rect.width);
-		Tap(KeyCode.H);
+		Assert.Equal(100, Host.Drawn.Find(d => d.text == "hp").rect.width);
+		for (int i = 0; i < 3; i++) Tap(KeyCode.H);
 		Tap(KeyCode.M);
-		Assert.Equal(290, HPNew.curHp);
+		Assert.Equal(270, HPNew.curHp);
+		Assert.Equal(90, Host.Drawn.Find(d => d.text == "hp").rect.width, 3);
 		Assert.Equal(90, HPNew.curMana);
 		bars.SendMessage("Datik", 25f);
 		Assert.Equal(65, HPNew.curMana);
