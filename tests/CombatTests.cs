@@ -157,6 +157,25 @@ public class CombatTests : Scene
 	}
 
 	[Fact]
+	public void RespawnButtonBringsAKilledPlayerBackAndTheDemonAttacksAgain()
+	{
+		DemonAI demon = Demon(1);
+		demon.TheDammage = 100;
+		PlayerStatsV2 player = demon.Target.GetComponent<PlayerStatsV2>();
+		player.gameObject.AddComponent<RespawnMenuV2>();
+		Host.Frame();
+		Assert.True(RespawnMenuV2.playerIsDead && Shows("Respawn"));
+		Click(512, 384);
+		Assert.Equal(100, player.Health);
+		Assert.Equal(100, HPNew.curMana);
+		Assert.False(RespawnMenuV2.playerIsDead || Shows("Respawn"));
+		Host.Frames(50);
+		Assert.Equal(100, player.Health);
+		Host.Frames(60);
+		Assert.Equal(0, player.Health);
+	}
+
+	[Fact]
 	public void DemonIdlesBeyondLookAtDistanceUntilAHitWidensItsRanges()
 	{
 		DemonAI demon = Demon(30);
