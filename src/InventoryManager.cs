@@ -284,13 +284,20 @@ public class InventoryManager : MonoBehaviour
                                        if(isDragging) { 
                                            if(!doneDragging){ 
                                                currentEvent.Use ();                                  
-                                               inventory[currentslotIndex] = dragItem.draggedItem;
-                                               // Dropping onto a full slot swaps the items: the
-                                               // dropped item goes in and the one already there
-                                               // goes onto the cursor.
-                                               dragItem.draggedItem = currentItem;
-                                               dragItem.originalWindow = WindowType.Inventory;
-                                               dragItem.originalIndex = currentslotIndex;
+                                               // A lifted bag that still carries items stays on the
+                                               // cursor here too, as on an empty slot.
+                                               if(dragItem.draggedItem.itemType == ItemType.Container && !RuntimeServices.EqualityOperator(dragItem.swapList, null) && Enumerable.Count (dragItem.swapList, x => !RuntimeServices.EqualityOperator(x, null))> 0) {
+                                                   Debug.Log ("You cannot remove this bag! It is not empty!");
+                                                   DisplayMessage ("You cannot remove this bag! It is not empty!");
+                                               } else {
+                                                   inventory[currentslotIndex] = dragItem.draggedItem;
+                                                   // Dropping onto a full slot swaps the items: the
+                                                   // dropped item goes in and the one already there
+                                                   // goes onto the cursor.
+                                                   dragItem.draggedItem = currentItem;
+                                                   dragItem.originalWindow = WindowType.Inventory;
+                                                   dragItem.originalIndex = currentslotIndex;
+                                               }
                                            } else EndDragging ();
                                        }
                                        // A click without a drag on the same slot that was pressed

@@ -368,6 +368,22 @@ public class InventoryTests : Scene
 	}
 
 	[Fact]
+	public void AFullBagDroppedOnAnItemStaysABagWithItsItems()
+	{
+		Give("Big Bag");
+		Tap(KeyCode.I);
+		Click(InventorySlot(0), 1);
+		Give("Potion", "Sword", "Shirt", "Axe", "Amulet");
+		Lift(BagSlot(0), InventorySlot(0));
+		Host.Mouse(EventType.MouseUp, 0, InventorySlot(0).x, InventorySlot(0).y);
+		Host.Frames(2);
+		Assert.Equal("Amulet,-,-,-,-,-,-,-", Names("inventory"));
+		Assert.Equal("You cannot remove this bag! It is not empty!", Message());
+		Click(outside, 1);
+		Assert.Equal("Potion,Sword,Shirt,Axe", string.Join(",", Get<List<InventoryItem>>(manager, "inventory").Where(i => i != null && i.itemName != "Amulet").Select(i => i.itemName)));
+	}
+
+	[Fact]
 	public void ABagDraggedOntoAnotherSwapsPlaces()
 	{
 		Give("Big Bag");
