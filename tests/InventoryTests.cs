@@ -225,11 +225,11 @@ public class InventoryTests : Scene
 		never.details.chanceForList = true;
 		LootTable byChance = Table(0, false, "Potion", "Amulet");
 		byChance.lootTable[1].chance = 0;
-		chest.masterLootTable = new[] { Table(2, true, "Sword", "Shirt", "Sword"), byChance, never };
+		chest.masterLootTable = new[] { Table(2, true, "Sword", "Shirt", "Sword"), byChance, never, Table(2, false, "Axe", "Axe") };
 		Host.Frame();
 		chest.SendMessage("OnMouseDown");
 		Host.Frame();
-		Assert.Equal("Potion,Shirt,Sword", string.Join(",", Get<List<InventoryItem>>(manager, "contentList").Select(i => i.itemName).OrderBy(n => n)));
+		Assert.Equal("Axe,Axe,Potion,Shirt,Sword", string.Join(",", Get<List<InventoryItem>>(manager, "contentList").Select(i => i.itemName).OrderBy(n => n)));
 	}
 
 	[Fact]
@@ -253,13 +253,16 @@ public class InventoryTests : Scene
 	[Fact]
 	public void AUniqueItemIsHandedOutOncePerSession()
 	{
-		LootableObject first = Lootable<LootableObject>("First", 2), second = Lootable<LootableObject>("Second", 2);
+		LootableObject first = Lootable<LootableObject>("First", 2), second = Lootable<LootableObject>("Second", 2), third = Lootable<LootableObject>("Third", 2);
 		first.masterLootTable = second.masterLootTable = new[] { Table(0, false, "Amulet") };
+		third.masterLootTable = new[] { Table(1, false, "Amulet") };
 		Host.Frame();
 		first.SendMessage("OnMouseDown");
 		second.SendMessage("OnMouseDown");
+		third.SendMessage("OnMouseDown");
 		Assert.Single(Get<List<InventoryItem>>(first, "lootList"));
 		Assert.Empty(Get<List<InventoryItem>>(second, "lootList"));
+		Assert.Empty(Get<List<InventoryItem>>(third, "lootList"));
 	}
 
 	[Fact]
