@@ -39,6 +39,7 @@ public class NPC2 : MonoBehaviour {
 		TaskPanel2.SetActiveRecursively(false);
 		TaskInQuest.SetActiveRecursively(false);
 		PCamera2.GetComponent<FPSWalkerEnhanced>().enabled=true;
+		PCamera2.GetComponent<CharacterMotor>().enabled=true;
 		TaskInQuest2.SetActiveRecursively(false);
 		TaskDone.SetActiveRecursively(false);
 		TaskDone2.SetActiveRecursively(false);
@@ -75,6 +76,7 @@ public class NPC2 : MonoBehaviour {
 		
 		TaskPanel3.SetActiveRecursively(true);
 		TaskPanel.SetActiveRecursively(false);
+		TaskPanel2.SetActiveRecursively(false);
 		PCamera2.GetComponent<CharacterMotor>().enabled=false;
 	}
 	

@@ -32,18 +32,20 @@ public class NPC3 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Hides every panel and turns FPSWalkerEnhanced back on. The Active methods turn off
-	/// CharacterMotor, a different component, so this does not undo them.
+	/// Hides every panel and turns FPSWalkerEnhanced back on, and the CharacterMotor that the
+	/// Active methods turn off.
 	/// </summary>
 	public virtual void DeActive()
 	{
 		TaskQuest.SetActiveRecursively(false);
+		TaskInQuest.SetActiveRecursively(false);
 		TaskInQuest2.SetActiveRecursively(false);
 		TaskPanel.SetActiveRecursively(false);
 		TaskPanel3.SetActiveRecursively(false);
 		TaskPanel2.SetActiveRecursively(false);	
 		TaskPanel4.SetActiveRecursively(false);	
 		PCamera2.GetComponent<FPSWalkerEnhanced>().enabled = true;
+		PCamera2.GetComponent<CharacterMotor>().enabled = true;
 	}
 	/// <summary>
 	/// With no active quest this opens the first panel. With a quest running it opens the in-quest

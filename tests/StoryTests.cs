@@ -63,6 +63,10 @@ public class StoryTests : Scene
 		npc.SendMessage("Fallos");
 		Active(true, npc.TaskPanel);
 		Assert.False(player.GetComponent<CharacterMotor>().enabled);
+		npc.SendMessage("Active2");
+		npc.SendMessage("Active3");
+		Active(true, npc.TaskPanel3);
+		Active(false, npc.TaskPanel, npc.TaskPanel2);
 		npc.SendMessage("Quest");
 		npc.SendMessage("Active");
 		Active(true, npc.TaskInQuest);
@@ -80,7 +84,7 @@ public class StoryTests : Scene
 		Assert.True(stark.enabled && mace.enabled);
 		npc.SendMessage("DeActive");
 		Active(false, npc.TaskInQuest, npc.TaskDone);
-		Assert.True(player.GetComponent<FPSWalkerEnhanced>().enabled);
+		Assert.True(player.GetComponent<FPSWalkerEnhanced>().enabled && player.GetComponent<CharacterMotor>().enabled);
 	}
 
 	[Fact]
@@ -101,6 +105,10 @@ public class StoryTests : Scene
 		Active(false, npc.TaskPanel, npc.TaskPanel2, npc.TaskPanel3, npc.TaskQuest);
 		npc.SendMessage("On");
 		Assert.True(npc.isQuest && bottle.enabled);
+		npc.SendMessage("Dildo");
+		Active(true, npc.TaskInQuest);
+		npc.SendMessage("DeActive");
+		Active(false, npc.TaskInQuest);
 		npc.SendMessage("Off");
 		Assert.False(npc.isQuest || bottle.enabled);
 		npc.SendMessage("OpenDoor");
@@ -112,7 +120,7 @@ public class StoryTests : Scene
 		Active(false, npc.TaskInQuest);
 		npc.SendMessage("DeActive");
 		Active(false, npc.TaskInQuest2, npc.TaskPanel4);
-		Assert.True(player.GetComponent<FPSWalkerEnhanced>().enabled);
+		Assert.True(player.GetComponent<FPSWalkerEnhanced>().enabled && player.GetComponent<CharacterMotor>().enabled);
 	}
 
 	[Fact]
