@@ -28,8 +28,8 @@ public class FlyThrough: MonoBehaviour
 
   	// Position 
 
-	transform. position  +=  transform . forward *  moveSpeed * Input.GetAxis("Vertical"); 
-	transform. position  +=  transform . right *  moveSpeed * Input.GetAxis("Horizontal"); 
+	transform. position  +=  transform . forward *  moveSpeed * Input.GetAxis("Vertical") * Time.deltaTime; 
+	transform. position  +=  transform . right *  moveSpeed * Input.GetAxis("Horizontal") * Time.deltaTime; 
 	
 	}
 }

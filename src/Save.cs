@@ -15,9 +15,9 @@ public class Save : MonoBehaviour {
 	public int saved = 0;
 
 	public virtual void Start () {
-		// PlayerPrefs.GetFloat returns 0 for missing keys, so with no saved position the player is
-		// moved to the origin.
-		loadstuff();
+		// PlayerPrefs.GetFloat returns 0 for missing keys, so only a saved position is loaded;
+		// without one the player stays where the scene put him.
+		if (PlayerPrefs.HasKey("PlayerX")) loadstuff();
 	}
 
 	public virtual void Update () {

@@ -79,7 +79,7 @@ public class PlayerTests : Scene
 		Host.Frame();
 		Host.SetAxis("Mouse X", 0);
 		Host.SetAxis("Vertical", 1);
-		Host.Frame();
+		Host.Frames(50);
 		Assert.Equal(15, camera.transform.position.x, 3);
 		Assert.Equal(0, camera.transform.position.z, 3);
 		Host.SetAxis("Vertical", 0);
@@ -161,6 +161,10 @@ public class PlayerTests : Scene
 		Tap(KeyCode.K);
 		Assert.Equal(7, PlayerPrefs.GetFloat("PlayerX"));
 		Assert.Equal(9, PlayerPrefs.GetFloat("PlayerZ"));
+		PlayerPrefs.DeleteAll();
+		Add<Save>(setup: s => s.PlayerPosition = player);
+		Host.Frame();
+		Assert.Equal(new Vector3(1, 1, 1), player.position);
 	}
 
 	[Fact]
