@@ -297,6 +297,9 @@ public class InventoryManager : MonoBehaviour
                                                    dragItem.draggedItem = currentItem;
                                                    dragItem.originalWindow = WindowType.Inventory;
                                                    dragItem.originalIndex = currentslotIndex;
+                                                   // A bag put down here leaves its (empty) carried
+                                                   // slots behind; the item now on the cursor has none.
+                                                   dragItem.swapList = null;
                                                }
                                            } else EndDragging ();
                                        }

@@ -89,7 +89,12 @@ public class InventoryTests : Scene
 	static void Drag(Vector2 from, Vector2 to)
 	{
 		Lift(from, to);
-		Host.Mouse(EventType.MouseUp, 0, to.x, to.y);
+		Drop(to);
+	}
+
+	static void Drop(Vector2 at)
+	{
+		Host.Mouse(EventType.MouseUp, 0, at.x, at.y);
 		Host.Frames(2);
 	}
 
@@ -378,12 +383,25 @@ public class InventoryTests : Scene
 		Click(InventorySlot(0), 1);
 		Give("Potion", "Sword", "Shirt", "Axe", "Amulet");
 		Lift(BagSlot(0), InventorySlot(0));
-		Host.Mouse(EventType.MouseUp, 0, InventorySlot(0).x, InventorySlot(0).y);
-		Host.Frames(2);
+		Drop(InventorySlot(0));
 		Assert.Equal("Amulet,-,-,-,-,-,-,-", Names("inventory"));
 		Assert.Equal("You cannot remove this bag! It is not empty!", Message());
 		Click(outside, 1);
 		Assert.Equal("Potion,Sword,Shirt,Axe", string.Join(",", Get<List<InventoryItem>>(manager, "inventory").Where(i => i != null && i.itemName != "Amulet").Select(i => i.itemName)));
+	}
+
+	[Fact]
+	public void AnEmptyBagDroppedOnABagItemSwapsAndThatBagEquipsEmpty()
+	{
+		Give("Big Bag");
+		Tap(KeyCode.I);
+		Click(InventorySlot(0), 1);
+		Give("Small Bag");
+		Lift(BagSlot(1), InventorySlot(0));
+		Drop(InventorySlot(0));
+		Drop(BagSlot(1));
+		Assert.Equal("Small Bag,Small Bag,-,-", Bags());
+		Assert.Equal("Big Bag,-,-,-,-,-,-,-", Names("inventory"));
 	}
 
 	[Fact]
