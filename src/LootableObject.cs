@@ -94,13 +94,13 @@ public class LootableObject : LootableBase {
 					}
 				}
 							
-				// Picks at random and steps i back to retry whenever a no-duplicate table's item is
-				// already in the list or a unique item was already granted. This repeats until
-				// numberOfItems items are added, or until no entry could be added any more.
-				for (int i = 0; i < masterLootTable[t].details.numberOfItems && CanStillPick(masterLootTable[t]); i++) {
+				// Picks at random and steps i back to retry whenever the item is already in the
+				// list or a unique item was already granted. This repeats until numberOfItems
+				// distinct items are added, or until no entry could be added any more.
+				for (int i = 0; i < masterLootTable[t].details.numberOfItems && CanStillPick(currentLootTable); i++) {
 					LootItem pickItem = currentLootTable[Random.Range(0, currentLootTable.Length)];
 					InventoryItem dbItem = itemList.item[pickItem.name] as InventoryItem;
-					if (!masterLootTable[t].details.pickNoDuplicateItems || !lootList.Contains (dbItem)) {
+					if (!lootList.Contains (dbItem)) {
 						if (dbItem.isUnique) {
 							bool okToAdd = CheckUnique(dbItem.itemName);
 							if (okToAdd) {
@@ -150,13 +150,13 @@ public class LootableObject : LootableBase {
 	}
 
 	/// <summary>
-	/// True while some entry of the table would still be added: not a unique item already granted,
-	/// and, for a no-duplicate table, not already in the list.
+	/// True while some entry of the table would still be added: not already in the list, and not a
+	/// unique item already granted.
 	/// </summary>
-	public virtual bool CanStillPick (LootTable table) {
-		foreach (LootItem entry in table.lootTable) {
-			InventoryItem dbItem = itemList.item[entry.name] as InventoryItem;
-			if (!(table.details.pickNoDuplicateItems && lootList.Contains(dbItem)) && !(dbItem.isUnique && inventoryManager.uniqueItems.Contains(dbItem.itemName))) return true;
+	public virtual bool CanStillPick (LootItem[] currentLootTable) {
+		foreach (LootItem pickItem in currentLootTable) {
+			InventoryItem dbItem = itemList.item[pickItem.name] as InventoryItem;
+			if (!lootList.Contains(dbItem) && !(dbItem.isUnique && inventoryManager.uniqueItems.Contains(dbItem.itemName))) return true;
 		}
 		return false;
 	}

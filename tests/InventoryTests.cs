@@ -234,7 +234,7 @@ public class InventoryTests : Scene
 		Host.Frame();
 		chest.SendMessage("OnMouseDown");
 		Host.Frame();
-		Assert.Equal("Axe,Axe,Potion,Shirt,Sword", string.Join(",", Get<List<InventoryItem>>(manager, "contentList").Select(i => i.itemName).OrderBy(n => n)));
+		Assert.Equal("Axe,Potion,Shirt,Sword", string.Join(",", Get<List<InventoryItem>>(manager, "contentList").Select(i => i.itemName).OrderBy(n => n)));
 	}
 
 	[Fact]
