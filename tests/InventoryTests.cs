@@ -382,8 +382,7 @@ public class InventoryTests : Scene
 		Tap(KeyCode.I);
 		Click(InventorySlot(0), 1);
 		Give("Potion", "Sword", "Shirt", "Axe", "Amulet");
-		Lift(BagSlot(0), InventorySlot(0));
-		Drop(InventorySlot(0));
+		Drag(BagSlot(0), InventorySlot(0));
 		Assert.Equal("Amulet,-,-,-,-,-,-,-", Names("inventory"));
 		Assert.Equal("You cannot remove this bag! It is not empty!", Message());
 		Click(outside, 1);
@@ -397,8 +396,7 @@ public class InventoryTests : Scene
 		Tap(KeyCode.I);
 		Click(InventorySlot(0), 1);
 		Give("Small Bag");
-		Lift(BagSlot(1), InventorySlot(0));
-		Drop(InventorySlot(0));
+		Drag(BagSlot(1), InventorySlot(0));
 		Drop(BagSlot(1));
 		Assert.Equal("Small Bag,Small Bag,-,-", Bags());
 		Assert.Equal("Big Bag,-,-,-,-,-,-,-", Names("inventory"));
