@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [AddComponentMenu("Inventory/Inventory Manager"), Serializable]
 public class InventoryManager : MonoBehaviour
@@ -218,7 +216,7 @@ public class InventoryManager : MonoBehaviour
                 // offSet plus (90, 45).
                 currentItemRect = new Rect (offSet.x + (col * (iconWidthHeight + spacing)), offSet.y + (row * (iconWidthHeight + spacing)), iconWidthHeight, iconWidthHeight);
 
-                if(RuntimeServices.EqualityOperator(currentItem, null))
+                if(currentItem == null)
                 {
                 
                     GUI.DrawTexture (currentItemRect, emptySlot);
@@ -239,7 +237,7 @@ public class InventoryManager : MonoBehaviour
                                                 // become an inventory item, because its items would
                                                 // be lost.
                                                 if(dragItem.draggedItem.itemType == ItemType.Container) { 
-                                                    if(!RuntimeServices.EqualityOperator(dragItem.swapList, null) && Enumerable.Count (dragItem.swapList, x => !RuntimeServices.EqualityOperator(x, null))> 0) 
+                                                    if(dragItem.swapList != null && Enumerable.Count (dragItem.swapList, x => x != null)> 0) 
                                                     {
                                                         Debug.Log ("You cannot remove this bag! It is not empty!");
                                                         DisplayMessage ("You cannot remove this bag! It is not empty!");
@@ -286,7 +284,7 @@ public class InventoryManager : MonoBehaviour
                                                currentEvent.Use ();                                  
                                                // A lifted bag that still carries items stays on the
                                                // cursor here too, as on an empty slot.
-                                               if(dragItem.draggedItem.itemType == ItemType.Container && !RuntimeServices.EqualityOperator(dragItem.swapList, null) && Enumerable.Count (dragItem.swapList, x => !RuntimeServices.EqualityOperator(x, null))> 0) {
+                                               if(dragItem.draggedItem.itemType == ItemType.Container && dragItem.swapList != null && Enumerable.Count (dragItem.swapList, x => x != null)> 0) {
                                                    Debug.Log ("You cannot remove this bag! It is not empty!");
                                                    DisplayMessage ("You cannot remove this bag! It is not empty!");
                                                } else {
@@ -412,7 +410,7 @@ public class InventoryManager : MonoBehaviour
             currentBagSlot = bags[i];
             currentBagRect = new Rect (offSet.x + (col * (iconWidthHeight + spacing)), offSet.y + (row * (iconWidthHeight + spacing)), iconWidthHeight, iconWidthHeight);
             
-            if(RuntimeServices.EqualityOperator(currentBagSlot, null))
+            if(currentBagSlot == null)
             {            
                 GUI.DrawTexture (currentBagRect, emptyBagSlot);
                 
@@ -429,7 +427,7 @@ public class InventoryManager : MonoBehaviour
                                            currentEvent.Use ();
                                                         
                                            if(dragItem.draggedItem.itemType == ItemType.Container) {
-                                               if(!RuntimeServices.EqualityOperator(dragItem.swapList, null)) {
+                                               if(dragItem.swapList != null) {
                                                    if(EquipBag (dragItem.draggedItem, i, dragItem.swapList)) {
                                                    doneDragging = true;
                                                    } else {
@@ -579,7 +577,7 @@ public class InventoryManager : MonoBehaviour
             currentEquippedRect = currentSlot.slotRect;
             currentEquippedItem = equipped[i];
             
-            if(RuntimeServices.EqualityOperator(currentEquippedItem, null)) 
+            if(currentEquippedItem == null) 
             {
                 GUI.DrawTexture (currentEquippedRect, currentSlot.slotIcon);
                 
@@ -753,7 +751,7 @@ public class InventoryManager : MonoBehaviour
         // Each loot row is 35 pixels tall, so the scroll area grows with the list.
         lootWindowScrollPosition = GUI.BeginScrollView (new Rect (5, 20, 140, 170), lootWindowScrollPosition, new Rect (0, 0, 120, 35 * contentList.Count));        
         for(var i = 0; i < contentList.Count; i++) {
-            if(!RuntimeServices.EqualityOperator(contentList[i], null))
+            if(contentList[i] != null)
             { 
                 SetToolTip (contentList[i]);
                 currentRect = new Rect(0, row, 120, 30);            
@@ -935,7 +933,7 @@ public class InventoryManager : MonoBehaviour
     
         for(var i = 0; i < currentBag.bagSize; i++)
         { 
-            if(RuntimeServices.EqualityOperator(inventory[i + lowerArrayIndex], null))
+            if(inventory[i + lowerArrayIndex] == null)
             {
                 inventory[i + lowerArrayIndex] = item;
                 return true;
@@ -943,7 +941,7 @@ public class InventoryManager : MonoBehaviour
         }
         
         for(var i = 0; i < inventory.Count; i++){ 
-            if(RuntimeServices.EqualityOperator(inventory[i], null))
+            if(inventory[i] == null)
             {
                 inventory[i] = item;
                 return true;
@@ -966,7 +964,7 @@ public class InventoryManager : MonoBehaviour
         var lowerArrayIndex = GetBagsStartIndex (currentBagIndex);
         for(var i = 0; i < thisBag.bagSize; i++)
         {
-            if(RuntimeServices.EqualityOperator(inventory[i + lowerArrayIndex], null))
+            if(inventory[i + lowerArrayIndex] == null)
             {
                 inventory[i + lowerArrayIndex] = dragItem.draggedItem;
                 return true;
@@ -998,7 +996,7 @@ public class InventoryManager : MonoBehaviour
         {
             if(equipmentSlots[i].slotType == thisItem.slotType)
             {
-                if(RuntimeServices.EqualityOperator(equipped[i], null)){
+                if(equipped[i] == null){
                     equipped[i] = thisItem;       
                     
                     SummarizeEquippedItemBonuses ();
@@ -1024,7 +1022,7 @@ public class InventoryManager : MonoBehaviour
         {
             if(equipmentSlots[i].slotType == thisItem.slotType)
             {
-                if(RuntimeServices.EqualityOperator(equipped[i], null))
+                if(equipped[i] == null)
                 {
                     equipped[i] = thisItem;
                     inventory[thisItemIndex] = null;
@@ -1062,7 +1060,7 @@ public class InventoryManager : MonoBehaviour
     {
         for(var i = 0; i < bags.Count; i++) 
         { 
-            if(RuntimeServices.EqualityOperator(bags[i], null))
+            if(bags[i] == null)
             {
                 bags[i] = new BagSlot ();
                 bags[i].bagName = thisBag.itemName;
@@ -1072,7 +1070,7 @@ public class InventoryManager : MonoBehaviour
                                
                 IncreaseInventorySize (thisBag, i);    
                 // A count of 1 or less means this is the only bag, so it must get the focus.
-                if(Enumerable.Count(bags, x => !RuntimeServices.EqualityOperator(x, null))<= 1) currentBag = bags[i];
+                if(Enumerable.Count(bags, x => x != null)<= 1) currentBag = bags[i];
                 return true;
             }    
         } 
@@ -1089,7 +1087,7 @@ public class InventoryManager : MonoBehaviour
     public virtual bool EquipBag(InventoryItem thisBag, int thisIndex)
     {
   
-        if(RuntimeServices.EqualityOperator(bags[thisIndex], null))
+        if(bags[thisIndex] == null)
         { 
             bags[thisIndex] = new BagSlot ();
             bags[thisIndex].bagName = thisBag.itemName;
@@ -1099,7 +1097,7 @@ public class InventoryManager : MonoBehaviour
                        
             IncreaseInventorySize (thisBag, thisIndex);
 
-            if(Enumerable.Count(bags, x => !RuntimeServices.EqualityOperator(x, null))<= 1) currentBag = bags[thisIndex];
+            if(Enumerable.Count(bags, x => x != null)<= 1) currentBag = bags[thisIndex];
             return true;
         }
         
@@ -1111,7 +1109,7 @@ public class InventoryManager : MonoBehaviour
 
     public virtual bool EquipBag(InventoryItem thisBag, int thisIndex, List<InventoryItem> swapList)
     {
-        if(RuntimeServices.EqualityOperator(bags[thisIndex], null)) 
+        if(bags[thisIndex] == null) 
         {         
             // Computed before the new bag's slots are inserted; since only bags before thisIndex
             // count, the value is the same either way.
@@ -1133,7 +1131,7 @@ public class InventoryManager : MonoBehaviour
             // Clearing swapList marks the carried items as placed, so a later cancel does not
             // restore them twice.
             dragItem.swapList = null;           
-            if(Enumerable.Count(bags, x => !RuntimeServices.EqualityOperator(x, null))<= 1) currentBag = bags[thisIndex];
+            if(Enumerable.Count(bags, x => x != null)<= 1) currentBag = bags[thisIndex];
             return true;
         }                        
         Debug.Log ("Cannot Equip this Bag");
@@ -1147,11 +1145,11 @@ public class InventoryManager : MonoBehaviour
     { 
  
         // The player must always keep at least one bag, so the last one cannot be unequipped.
-        if(Enumerable.Count (bags, x => !RuntimeServices.EqualityOperator(x, null))> 1) {     
+        if(Enumerable.Count (bags, x => x != null)> 1) {     
             // The bag's slots are removed before it is added back as an item, so AddItem can't put
             // the bag into its own range.
             ReduceInventorySize (thisBag, currentBagLocation);        
-            if(RuntimeServices.EqualityOperator(currentBag, thisBag)) RefocusCurrentBag (thisBag);
+            if(currentBag == thisBag) RefocusCurrentBag (thisBag);
             bags[currentBagLocation] = null;
                   
             if(AddItem (thisBag.originalItem)) { 
@@ -1203,7 +1201,7 @@ public class InventoryManager : MonoBehaviour
     /// </summary>
     public virtual bool ReplaceBag(BagSlot oldBag, int oldBagIndex)
     {
-        if(!RuntimeServices.EqualityOperator(dragItem.swapList, null) && Enumerable.Count (dragItem.swapList, x => !RuntimeServices.EqualityOperator(x, null))> 0) { 
+        if(dragItem.swapList != null && Enumerable.Count (dragItem.swapList, x => x != null)> 0) { 
             Debug.Log ("This bag is not empty! Cannot Replace Bag!");
             DisplayMessage ("This bag is not empty! Cannot Replace Bag!");
             return false; 
@@ -1231,8 +1229,8 @@ public class InventoryManager : MonoBehaviour
                 // trailing slots removed below are all empty. Example: old 8 slots with 3 items,
                 // new 6: items go to slots 0-2, then slots 6 and 7 are removed.
                 var thenewList = System.Linq.Enumerable.Take(System.Linq.Enumerable.Skip(inventory, theInd), oldBag.bagSize);
-                var containsItems = System.Linq.Enumerable.Where(thenewList, x => !RuntimeServices.EqualityOperator(x, null));
-                var beenewList = System.Linq.Enumerable.Where(thenewList, x => RuntimeServices.EqualityOperator(x, null));
+                var containsItems = System.Linq.Enumerable.Where(thenewList, x => x != null);
+                var beenewList = System.Linq.Enumerable.Where(thenewList, x => x == null);
                 // ToList fixes the sequence before the loop writes back into the same inventory
                 // range the query reads from.
                 var combined = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Concat(containsItems, beenewList));                
@@ -1330,11 +1328,11 @@ public class InventoryManager : MonoBehaviour
     {
         // Only the focused bag needs moving; otherwise currentBag already points at a bag that
         // stays equipped.
-        if(!RuntimeServices.EqualityOperator(currentBag, thisBag)) return;    
+        if(currentBag != thisBag) return;    
         for(var i = 0; i < bags.Count; i++) { 
             // Skips the bag being removed because bags[thisBagIndex] may not be nulled yet when
             // this runs (UnEquipBag calls it before clearing the slot).
-            if(!RuntimeServices.EqualityOperator(bags[i], null) && !RuntimeServices.EqualityOperator(bags[i], thisBag)) {
+            if(bags[i] != null && bags[i] != thisBag) {
                 currentBag = bags[i];
                 return;        
             }
@@ -1358,7 +1356,7 @@ public class InventoryManager : MonoBehaviour
         
         for(var i = 0; i < equipped.Count; i++) 
         {
-            if(!RuntimeServices.EqualityOperator(equipped[i], null))
+            if(equipped[i] != null)
             {
                 maxDamage += equipped[i].weaponDamageMax;
                 minDamage += equipped[i].weaponDamageMin;
@@ -1408,12 +1406,12 @@ public class InventoryManager : MonoBehaviour
         var sum = 0;
         for(var i = 0; i < bagIndex; i++) 
         {
-            if(!RuntimeServices.EqualityOperator(bags[i], null)) totalCount += bags[i].bagSize;
+            if(bags[i] != null) totalCount += bags[i].bagSize;
         }
 
         for(var i = 0; i < thisBag.bagSize; i++) 
         {
-            if(!RuntimeServices.EqualityOperator(inventory[i + totalCount], null)) sum ++;
+            if(inventory[i + totalCount] != null) sum ++;
         }
         return sum;
     }
@@ -1431,7 +1429,7 @@ public class InventoryManager : MonoBehaviour
         // Empty bag slots add nothing, so a gap in the bag window leaves no gap in the inventory
         // list.
         for(var i = 0; i < currentBagIndex; i++){ 
-            if(!RuntimeServices.EqualityOperator(bags[i], null)) startIndexValue += bags[i].bagSize;
+            if(bags[i] != null) startIndexValue += bags[i].bagSize;
         }
         return startIndexValue;    
     }
@@ -1474,11 +1472,11 @@ public class InventoryManager : MonoBehaviour
         if(dragItem.draggedItem.itemType == ItemType.Container) {
             // The bag being dragged is already gone from bags, so a count of zero means it is the
             // last bag.
-            if(Enumerable.Count (bags, x => !RuntimeServices.EqualityOperator(x, null))<= 0) {
+            if(Enumerable.Count (bags, x => x != null)<= 0) {
                 Debug.Log ("You must keep your last bag!");
                 DisplayMessage ("You must keep your last bag!");
                 return;
-            } else if(!RuntimeServices.EqualityOperator(dragItem.swapList, null) && Enumerable.Count (dragItem.swapList, x => !RuntimeServices.EqualityOperator(x, null))> 0) {
+            } else if(dragItem.swapList != null && Enumerable.Count (dragItem.swapList, x => x != null)> 0) {
                 Debug.Log ("You cannot remove this bag! It is not empty!");
                 DisplayMessage ("You cannot remove this bag! It is not empty!");
                 return;
@@ -1541,7 +1539,7 @@ public class InventoryManager : MonoBehaviour
         
             case WindowType.Inventory:
 
-                if(RuntimeServices.EqualityOperator(inventory[dragItem.originalIndex], null)) {
+                if(inventory[dragItem.originalIndex] == null) {
                     inventory[dragItem.originalIndex] = dragItem.draggedItem;
                     placedItem = true;
                 
@@ -1553,13 +1551,13 @@ public class InventoryManager : MonoBehaviour
             
                 // A bag that carries items goes back with them; an empty carried list is ignored
                 // so its slots simply start empty.
-                if(!RuntimeServices.EqualityOperator(dragItem.swapList, null) && Enumerable.Count (dragItem.swapList, x => !RuntimeServices.EqualityOperator(x, null))> 0) placedItem = EquipBag (dragItem.draggedItem, dragItem.originalIndex, dragItem.swapList); else placedItem = EquipBag (dragItem.draggedItem, dragItem.originalIndex);
+                if(dragItem.swapList != null && Enumerable.Count (dragItem.swapList, x => x != null)> 0) placedItem = EquipBag (dragItem.draggedItem, dragItem.originalIndex, dragItem.swapList); else placedItem = EquipBag (dragItem.draggedItem, dragItem.originalIndex);
 
             break;
             
             case WindowType.Character:
                 
-                if(RuntimeServices.EqualityOperator(equipped[dragItem.originalIndex], null)){
+                if(equipped[dragItem.originalIndex] == null){
                     equipped[dragItem.originalIndex] = dragItem.draggedItem;
                     placedItem = true;
                 } else placedItem = AddItem (dragItem.draggedItem);
