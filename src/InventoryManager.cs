@@ -6,7 +6,7 @@ using UnityEngine;
 [AddComponentMenu("Inventory/Inventory Manager"), Serializable]
 public class InventoryManager : MonoBehaviour
 {
-    public virtual void Awake() //  30 
+    public virtual void Awake()
     {
         // The static instance is set here so Instance() does not need to search the scene once
         // this object is awake.
@@ -196,10 +196,10 @@ public class InventoryManager : MonoBehaviour
         GUI.BeginGroup (inventoryWindow.windowRect);
         
         if(GUI.Button(new Rect (5, 5, 10, 10), string.Empty)) CloseInventoryWindow ();
-        var row = default(int);
-        var col = default(int);
-        var currentslotIndex = default(int);
-        var currentItem = (InventoryItem) null;
+        var row = 0;
+        var col = 0;
+        var currentslotIndex = 0;
+        InventoryItem currentItem = null;
         var currentItemRect = new Rect ();
         var columnOffset = bags.IndexOf (currentBag);
         var lowerArrayIndex = GetBagsStartIndex (columnOffset);
@@ -378,7 +378,7 @@ public class InventoryManager : MonoBehaviour
         }   
 
         GUI.tooltip = currentToolTip;           
-        toolTip = !string.IsNullOrEmpty (GUI.tooltip)? true : false;
+        toolTip = !string.IsNullOrEmpty (GUI.tooltip);
         GUI.EndGroup ();
     } 
 
@@ -399,8 +399,8 @@ public class InventoryManager : MonoBehaviour
         GUI.BeginGroup (bagWindow.windowRect);
         
         if(GUI.Button(new Rect (5, 5, 10, 10), string.Empty)) CloseBagWindow ();
-        var row = default(int);
-        var col = default(int);
+        var row = 0;
+        var col = 0;
         BagSlot currentBagSlot = null;
         var currentBagRect = new Rect ();
         
@@ -496,7 +496,7 @@ public class InventoryManager : MonoBehaviour
                                                if(dragItem.originalWindow != WindowType.Bag)
                                                {                                               
                                                    if(MoveItemToBag (currentBagSlot, i)) {
-                                                       DisplayMessage (string.Concat(string.Concat("Item ", dragItem.draggedItem.itemName), " has been moved!"));                                               
+                                                       DisplayMessage ("Item " + dragItem.draggedItem.itemName + " has been moved!");                                               
                                                        doneDragging = true;
                                                    }
                                                } else {
@@ -546,7 +546,7 @@ public class InventoryManager : MonoBehaviour
             }
            
        GUI.tooltip = currentToolTip;
-       toolTip =!string.IsNullOrEmpty (GUI.tooltip)? true : false;
+       toolTip = !string.IsNullOrEmpty (GUI.tooltip);
        GUI.EndGroup ();    
     }
 
@@ -567,8 +567,8 @@ public class InventoryManager : MonoBehaviour
         GUI.BeginGroup (characterWindow.windowRect);
         if(GUI.Button(new Rect (5, 5, 10, 10), string.Empty)) CloseCharacterWindow ();
         
-        var currentSlot = (EquipmentSlot) null;
-        var currentEquippedItem = (InventoryItem) null;
+        EquipmentSlot currentSlot = null;
+        InventoryItem currentEquippedItem = null;
         var currentEquippedRect = new Rect ();
 
         // Loops over equipped, so equipmentSlots must have at least as many entries.
@@ -675,7 +675,7 @@ public class InventoryManager : MonoBehaviour
                                    break;
                                case EventType.mouseUp:
                                    Debug.Log ("Character/full/button1/up");                                   
-                                   Debug.Log (string.Concat(string.Concat(string.Concat(string.Concat(string.Concat("isDragging: ", isDragging), " dragItem.originalWindow: "), dragItem.originalWindow), " dragItem.originalIndex: "), dragItem.originalIndex));
+                                   Debug.Log ("isDragging: " + isDragging + " dragItem.originalWindow: " + dragItem.originalWindow + " dragItem.originalIndex: " + dragItem.originalIndex);
                                        if(!isDragging && dragItem.originalWindow == WindowType.Character && dragItem.originalIndex == i)
                                        {                      
                                            // Right-click on an equipped item moves it to the
@@ -723,7 +723,7 @@ public class InventoryManager : MonoBehaviour
         GUI.Label (sumPos, armorBonus.ToString ());                                        
                                                
         GUI.tooltip = currentToolTip;    
-        toolTip = !string.IsNullOrEmpty (GUI.tooltip)? true : false;        
+        toolTip = !string.IsNullOrEmpty (GUI.tooltip);        
         GUI.EndGroup ();
     }
 
@@ -773,7 +773,7 @@ public class InventoryManager : MonoBehaviour
             }
         }                                                    
         GUI.EndScrollView ();        
-        toolTip = !string.IsNullOrEmpty (GUI.tooltip)? true : false;
+        toolTip = !string.IsNullOrEmpty (GUI.tooltip);
         GUI.EndGroup ();      
     }
 
@@ -1441,11 +1441,11 @@ public class InventoryManager : MonoBehaviour
         // Weapon tooltip shows min/max damage and strength; other non-bag items show
         // health/strength/armor bonuses.
         if(thisItem.itemType == ItemType.Weapon) {
-            currentToolTip = string.Concat(string.Concat(string.Concat(string.Concat(string.Concat(string.Concat(thisItem.itemName, "\n"), thisItem.weaponDamageMin), "/"), thisItem.weaponDamageMax), "/"), thisItem.weaponStrength);
+            currentToolTip = thisItem.itemName + "\n" + thisItem.weaponDamageMin + "/" + thisItem.weaponDamageMax + "/" + thisItem.weaponStrength;
         } else if(thisItem.itemType == ItemType.Container) {
-            currentToolTip = string.Concat(string.Concat(string.Concat(thisItem.itemName, "\n"), thisItem.containerSize), " slots");
+            currentToolTip = thisItem.itemName + "\n" + thisItem.containerSize + " slots";
         } else { 
-            currentToolTip = string.Concat(string.Concat(string.Concat(string.Concat(string.Concat(string.Concat(thisItem.itemName, "\n"), thisItem.healthBonus), "/"), thisItem.strengthBonus), "/"), thisItem.armorBonus);
+            currentToolTip = thisItem.itemName + "\n" + thisItem.healthBonus + "/" + thisItem.strengthBonus + "/" + thisItem.armorBonus;
         }
     }
 
@@ -1453,7 +1453,7 @@ public class InventoryManager : MonoBehaviour
 
     public virtual void SetToolTip(BagSlot thisBag)
     {           
-        currentToolTip = string.Concat(string.Concat(string.Concat(thisBag.bagName, "\n"), thisBag.bagSize), " slots");
+        currentToolTip = thisBag.bagName + "\n" + thisBag.bagSize + " slots";
     }
  
     
@@ -1496,23 +1496,21 @@ public class InventoryManager : MonoBehaviour
     /// </summary>
     public virtual void EmptyTrash()
     {
-        InventoryItem emptyItem = null;
-        emptyItem = dragItem.draggedItem;
+        InventoryItem emptyItem = dragItem.draggedItem;
         EndDragging ();
         emptyTrash = false;
         
         if(emptyItem.itemObject)
         {
-            Rigidbody thingDropped = null;
             // The offset puts the object between 1 and 2 units behind the player on the z axis, 1
             // unit up, with a random tilt of up to 15 degrees on each axis.
-            thingDropped = (Rigidbody) Instantiate (emptyItem.itemObject, this.playerTransform.position + new Vector3(UnityEngine.Random.Range (-1f, 1f), 1, UnityEngine.Random.Range (-1f, -2f)), Quaternion.Euler(UnityEngine.Random.Range (-15f, 15f), UnityEngine.Random.Range (-15f, 15f), UnityEngine.Random.Range (-15f, 15f)));
+            Rigidbody thingDropped = (Rigidbody) Instantiate (emptyItem.itemObject, this.playerTransform.position + new Vector3(UnityEngine.Random.Range (-1f, 1f), 1, UnityEngine.Random.Range (-1f, -2f)), Quaternion.Euler(UnityEngine.Random.Range (-15f, 15f), UnityEngine.Random.Range (-15f, 15f), UnityEngine.Random.Range (-15f, 15f)));
             thingDropped.name = emptyItem.itemName;
             thingDropped.velocity = this.playerTransform.TransformDirection(Vector3.forward) * 2;
         }
         
-        Debug.Log (string.Concat(string.Concat("Removing ", emptyItem.itemName), " from the Inventory"));
-        DisplayMessage (string.Concat(string.Concat("Removing ", emptyItem.itemName), " from the Inventory"));
+        Debug.Log ("Removing " + emptyItem.itemName + " from the Inventory");
+        DisplayMessage ("Removing " + emptyItem.itemName + " from the Inventory");
 
     }
     
