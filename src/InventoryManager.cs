@@ -1223,22 +1223,22 @@ public class InventoryManager : MonoBehaviour
         } else if(newBag.containerSize < oldBag.bagSize) {
             // Shrinking is only allowed when every item of the old bag fits into the smaller bag.
             var occupiedSlotsInOldBag = GetContentCount (oldBag);            
-            var theInd = GetBagsStartIndex (oldBagIndex);
+            var oldBagStartIndex = GetBagsStartIndex (oldBagIndex);
             if(occupiedSlotsInOldBag <= newBag.containerSize) { 
                 // Packs items to the front of the old range and empties to the back, so the
                 // trailing slots removed below are all empty. Example: old 8 slots with 3 items,
                 // new 6: items go to slots 0-2, then slots 6 and 7 are removed.
-                var thenewList = System.Linq.Enumerable.Take(System.Linq.Enumerable.Skip(inventory, theInd), oldBag.bagSize);
-                var containsItems = System.Linq.Enumerable.Where(thenewList, x => x != null);
-                var beenewList = System.Linq.Enumerable.Where(thenewList, x => x == null);
+                var oldBagSlots = System.Linq.Enumerable.Take(System.Linq.Enumerable.Skip(inventory, oldBagStartIndex), oldBag.bagSize);
+                var containsItems = System.Linq.Enumerable.Where(oldBagSlots, x => x != null);
+                var emptySlots = System.Linq.Enumerable.Where(oldBagSlots, x => x == null);
                 // ToList fixes the sequence before the loop writes back into the same inventory
                 // range the query reads from.
-                var combined = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Concat(containsItems, beenewList));                
+                var combined = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Concat(containsItems, emptySlots));                
                 for(var i = 0; i < oldBag.bagSize; i++) {
-                    inventory[i + theInd] = combined[i];
+                    inventory[i + oldBagStartIndex] = combined[i];
                 }
                  
-                inventory.RemoveRange (theInd + newBag.containerSize, oldBag.bagSize - newBag.containerSize);
+                inventory.RemoveRange (oldBagStartIndex + newBag.containerSize, oldBag.bagSize - newBag.containerSize);
                 
                 ReplaceBagNow (oldBag, newBag, oldBagIndex);                
                 return true;
@@ -1279,27 +1279,26 @@ public class InventoryManager : MonoBehaviour
     public virtual bool SwapBag(BagSlot oldBag, int oldBagIndex)
     {
         var draggedBag = dragItem.draggedItem;
-        var sw = dragItem.swapList;
+        var swapList = dragItem.swapList;
         var columnOffset = GetBagsStartIndex (oldBagIndex);
         var theOldList = new List<InventoryItem>();
                
 
         if(draggedBag.containerSize >= oldBag.bagSize) {
-            var columnOffset2 = GetBagsStartIndex (oldBagIndex + 1); 
+            var nextBagStartIndex = GetBagsStartIndex (oldBagIndex + 1); 
             var sizeDiff = draggedBag.containerSize - oldBag.bagSize;
             // The old bag's items are copied before the range is resized or overwritten.
             for(var i = 0; i < oldBag.bagSize; i++) theOldList.Add (inventory[i + columnOffset]);
-            for(var i = 0; i < sizeDiff; i++) inventory.Insert (columnOffset2, null);
-            for(var i = 0; i < sw.Count; i++) inventory[i + columnOffset] = sw[i];                                    
+            for(var i = 0; i < sizeDiff; i++) inventory.Insert (nextBagStartIndex, null);
+            for(var i = 0; i < swapList.Count; i++) inventory[i + columnOffset] = swapList[i];                                    
             SwapBagsNow (oldBag, draggedBag, oldBagIndex, theOldList);
             return true;             
                       
         } else if(draggedBag.containerSize < oldBag.bagSize) {
-            var columnOffset2 = GetBagsStartIndex (oldBagIndex);
             for(var i = 0; i < oldBag.bagSize; i++) theOldList.Add (inventory[i + columnOffset]);
             // Removes the tail of the old range; the items there are already saved in theOldList.
-            inventory.RemoveRange (columnOffset2 + draggedBag.containerSize, oldBag.bagSize - draggedBag.containerSize);
-            for(var i = 0; i < sw.Count; i++) inventory[i + columnOffset] = sw[i];                       
+            inventory.RemoveRange (columnOffset + draggedBag.containerSize, oldBag.bagSize - draggedBag.containerSize);
+            for(var i = 0; i < swapList.Count; i++) inventory[i + columnOffset] = swapList[i];                       
 
             SwapBagsNow (oldBag, draggedBag, oldBagIndex, theOldList);
             return true;                                         
