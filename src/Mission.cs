@@ -43,15 +43,14 @@ public class Mission : MonoBehaviour
 	
 		public virtual void OnGUI () 
 	{
-		bool yourVar = true;
 		
 		// The counter shows only while the quest is running and not yet completed. engru switches
 		// the label to Russian.
-		if ( ismission == yourVar && ismissioncompleate == 0 && isviewfinal != yourVar && engru != yourVar) {   GUI.Box(new Rect(Screen.width - 83, Screen.height - 95, 80, 30), "");
+		if ( ismission && ismissioncompleate == 0 && !isviewfinal && !engru) {   GUI.Box(new Rect(Screen.width - 83, Screen.height - 95, 80, 30), "");
 
 	GUI.Label (new Rect (Screen.width - 80, Screen.height - 90, 80, 30), "Kills " + SpiderKills + " /20");
 
-} else if ( ismission == yourVar && ismissioncompleate == 0 && isviewfinal != yourVar && engru == yourVar) {   GUI.Box(new Rect(Screen.width - 83, Screen.height - 95, 80, 30), "");
+} else if ( ismission && ismissioncompleate == 0 && !isviewfinal && engru) {   GUI.Box(new Rect(Screen.width - 83, Screen.height - 95, 80, 30), "");
 
 	GUI.Label (new Rect (Screen.width - 80, Screen.height - 90, 80, 30), "Убито " + SpiderKills + " /20");
 
@@ -60,7 +59,6 @@ public class Mission : MonoBehaviour
 	
 	public virtual void Update () 
 	{
-	bool yourVar2 = true;
 	
 		// Once completed, the End trigger is turned on again every frame.
 		if ( ismissioncompleate == 1 )	
@@ -72,12 +70,12 @@ public class Mission : MonoBehaviour
 	isview = true;	
 	}
 	
-	  if ( isview == yourVar2 && ismission == false && ismissioncompleate ==0 )	
+	  if ( isview && ismission == false && ismissioncompleate ==0 )	
 	view.SetActive(true); 
 	
 		// At 20 or more kills the final view opens and the mission is marked completed. This is
 		// not saved until Final or quit.
-		if ( ismission == yourVar2 && SpiderKills >= 20)
+		if ( ismission && SpiderKills >= 20)
 	{
 	viewfinal.SetActive(true);
 		ismissioncompleate = 1;

@@ -46,13 +46,12 @@ if ( PlayerPrefs.HasKey("ismissioncompleate2"))
 	
 		public virtual void OnGUI () 
 	{
-		bool yourVar = true;
 		
-		if ( ismission == yourVar && ismissioncompleate == 0 && isviewfinal != yourVar && rueng != yourVar) {   GUI.Box(new Rect(Screen.width - 83, Screen.height - 95, 80, 30), "");
+		if ( ismission && ismissioncompleate == 0 && !isviewfinal && !rueng) {   GUI.Box(new Rect(Screen.width - 83, Screen.height - 95, 80, 30), "");
 
 	GUI.Label (new Rect (Screen.width - 80, Screen.height - 90, 80, 30), "Collected " + SpiderKills + " /4");
 
-} else if ( ismission == yourVar && ismissioncompleate == 0 && isviewfinal != yourVar && rueng == yourVar) {   GUI.Box(new Rect(Screen.width - 83, Screen.height - 95, 80, 30), "");
+} else if ( ismission && ismissioncompleate == 0 && !isviewfinal && rueng) {   GUI.Box(new Rect(Screen.width - 83, Screen.height - 95, 80, 30), "");
 
 	GUI.Label (new Rect (Screen.width - 80, Screen.height - 90, 80, 30), "Собрано " + SpiderKills + " /4");
 
@@ -61,7 +60,6 @@ if ( PlayerPrefs.HasKey("ismissioncompleate2"))
 	
 	public virtual void Update () 
 	{
-	bool yourVar2 = true;
 	
 	// A completed mission loaded from save stays active, so the completed branch below runs every
 	// frame.
@@ -69,10 +67,10 @@ if ( PlayerPrefs.HasKey("ismissioncompleate2"))
 	ismission = true;
 	
 	// SpiderKills counts collected items here, and 4 completes the mission.
-	if ( ismission == yourVar2 && SpiderKills >= 4)	
+	if ( ismission && SpiderKills >= 4)	
 	ismissioncompleate = 1;
 	
-		if ( ismission == yourVar2 && ismissioncompleate == 1)
+		if ( ismission && ismissioncompleate == 1)
 	{
 	// The result is written to PlayerPrefs every frame while completed.
 	PlayerPrefs.SetInt("ismissioncompleate1", ismissioncompleate);
@@ -81,7 +79,7 @@ if ( PlayerPrefs.HasKey("ismissioncompleate2"))
 	
 	// If the third trigger is already on, the second trigger is turned off again in the same
 	// frame.
-	if ( viewfinal.GetComponent<TriggerDeath3>().enabled == yourVar2)
+	if ( viewfinal.GetComponent<TriggerDeath3>().enabled)
 	viewfinal.GetComponent<TriggerDeath2>().enabled = false;
 	
 	
@@ -93,7 +91,7 @@ if ( PlayerPrefs.HasKey("ismissioncompleate2"))
 	if ( isothermission == 1)
 	{
 	PlayerPrefs.SetInt("ismissioncompleate2", isothermission);
-	if ( viewfinal.GetComponent<TriggerDeath3>().enabled == yourVar2)
+	if ( viewfinal.GetComponent<TriggerDeath3>().enabled)
 	{
 		Labelsu.SetActiveRecursively(true);
 		Labelsy.SetActiveRecursively(false);

@@ -76,13 +76,12 @@ public class NPC : MonoBehaviour
 	/// </summary>
 	public virtual void Active ()
 	{
-		var a  = true ;
 		if( ! isQuest  )
 		{
 			TaskPanel.SetActiveRecursively (true ) ;
 			TaskPanel2.SetActiveRecursively (false ) ;
 		}
-		if( isQuest  ==  a  )
+		if( isQuest  )
 		{
 			TaskInQuest.SetActiveRecursively (true ) ;
 		}

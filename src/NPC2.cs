@@ -46,14 +46,13 @@ public class NPC2 : MonoBehaviour {
 	}
 	void Active()
 	{
-		bool d = true;
 		// The quest-taken and quest-not-taken branches never both run, so only one of the offer
 		// and in-progress panels is shown.
 		if (!isQuest){
 		TaskPanel.SetActiveRecursively(true);
 		TaskPanel2.SetActiveRecursively(false);
 		}
-		if (isQuest==d){
+		if (isQuest){
 		
 		TaskInQuest.SetActiveRecursively(true);
 		TaskPanel.SetActiveRecursively(false);

@@ -53,12 +53,11 @@ public class NPC3 : MonoBehaviour {
 	/// </summary>
 	public virtual void Active () 
 	{
-		bool yourVar = true;
 		if(!isQuest){
 		TaskPanel.SetActiveRecursively(true);		
 		TaskPanel2.SetActiveRecursively(false);			
 		}
-		if(isQuest == yourVar)	TaskInQuest.SetActiveRecursively(true);	
+		if(isQuest)	TaskInQuest.SetActiveRecursively(true);	
 		PCamera2.GetComponent<CharacterMotor>().enabled = false;
 	}	
 	
