@@ -21,21 +21,17 @@ public class CrouchHeight : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		float targetHeight;
-		targetHeight = charHeight;
+		float targetHeight = charHeight;
 		if (Input.GetKey("c"))
 		{
 			targetHeight = charHeight * 0.50f;
 		}
-		float lastHeight;
-		lastHeight = charController.height;
+		float lastHeight = charController.height;
 		charController.height = Mathf.Lerp(charController.height, targetHeight, 5 * Time.deltaTime);
-		float newY;
 		// Shifts by half the height change so the capsule's bottom stays level, e.g. 2 to 1.8
 		// lowers it 0.1.
-		newY = theTransform.position.y + (charController.height - lastHeight) / 2;
-		Vector3 position;
-		position = theTransform.position;
+		float newY = theTransform.position.y + (charController.height - lastHeight) / 2;
+		Vector3 position = theTransform.position;
 		position.y = newY;
 		theTransform.position = position;
 	}

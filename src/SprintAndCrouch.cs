@@ -35,10 +35,8 @@ public class SprintAndCrouch : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		float targetHeight;
-		targetHeight = charHeight;
-		float speed;
-		speed = walkSpeed;
+		float targetHeight = charHeight;
+		float speed = walkSpeed;
 		// Sprint applies only while grounded, so mid-air presses keep walk speed.
 		if (charController.isGrounded && (Input.GetKey("left shift") || Input.GetKey("right shift")))
 		{
@@ -52,14 +50,11 @@ public class SprintAndCrouch : MonoBehaviour
 		}
 		// Set every frame, so releasing a key restores walk speed next frame.
 		charMotor.movement.maxForwardSpeed = speed;
-		float lastHeight;
-		lastHeight = charController.height;
+		float lastHeight = charController.height;
 		charController.height = Mathf.Lerp(charController.height, targetHeight, 5f * Time.deltaTime);
-		float newY;
 		// Half the height change keeps the capsule's bottom level while it shrinks or grows.
-		newY = theTransform.position.y + (charController.height - lastHeight) / 2f;
-		Vector3 position;
-		position = theTransform.position;
+		float newY = theTransform.position.y + (charController.height - lastHeight) / 2f;
+		Vector3 position = theTransform.position;
 		position.y = newY;
 		theTransform.position = position;
 	}
